@@ -17,7 +17,7 @@ public class SDKGoogleMsdk
 	{
         using (AndroidJavaClass SDKClass = new AndroidJavaClass(mSDKClassName))
         {         
-            AndroidJavaObject SDKInstance = SDKClass.CallStatic<AndroidJavaObject>(mSDKGetInstanceFuncName);
+            using AndroidJavaObject SDKInstance = SDKClass.CallStatic<AndroidJavaObject>(mSDKGetInstanceFuncName);
             // A null instance means there is nothing to call on, so the call is skipped and
             // reported as failed.
             if(SDKInstance == null)

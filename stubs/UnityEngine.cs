@@ -96,10 +96,16 @@ namespace UnityEngine
 		private readonly Type m_class;
 		private readonly object m_instance;
 
+		/// <summary>
+		/// References made and not yet disposed, as a device holds a JNI reference for each.
+		/// </summary>
+		public static int LiveReferences { get; private set; }
+
 		protected AndroidJavaObject(Type javaClass, object instance)
 		{
 			m_class = javaClass;
 			m_instance = instance;
+			LiveReferences++;
 		}
 
 		public void Call(string methodName, params object[] args)
@@ -120,6 +126,7 @@ namespace UnityEngine
 
 		public void Dispose()
 		{
+			LiveReferences--;
 		}
 
 		private object Invoke(bool isStatic, string methodName, object[] args)

@@ -58,6 +58,7 @@ public class SDKGoogleMsdkTests : IDisposable
 	public void LoginsReachTheirJavaMethods()
 	{
 		Output();
+		int liveReferences = AndroidJavaObject.LiveReferences;
 		m_manager.FBLoginSDK();
 		m_manager.WXLoginSDK();
 		m_manager.GuestLoginSDK();
@@ -65,6 +66,7 @@ public class SDKGoogleMsdkTests : IDisposable
 		Assert.Contains(Java + "LoginFacebook()", output);
 		Assert.Contains(Java + "LoginWX()", output);
 		Assert.Contains(Java + "LoginGuest()", output);
+		Assert.Equal(liveReferences, AndroidJavaObject.LiveReferences);
 	}
 
 	[Fact]
