@@ -72,11 +72,11 @@ public class SDKGoogleMsdk
     {
 
         Debug.Log("unity RegisterRevU3DMsgObjName..........");
-        object[] parmas = { objname };
+        object[] javaMethodParams = { objname };
         bool exceptionCaused = false;
         // Callers of these wrappers ignore exceptionCaused, so a failed call is visible only in
         // the log.
-        InvokeJavaMethod(false, "RegisterRevU3DMsgObjName", parmas, ref exceptionCaused);
+        InvokeJavaMethod(false, "RegisterRevU3DMsgObjName", javaMethodParams, ref exceptionCaused);
     }
 
     public void FBLogin()
@@ -101,22 +101,22 @@ public class SDKGoogleMsdk
     {
         bool exceptionCaused = false;
         // Argument order must match the Java method signature: product id first, then channel.
-        object[] parmas = { productid, payChannel };
-        InvokeJavaMethod(false, "DoPay", parmas, ref exceptionCaused);
+        object[] javaMethodParams = { productid, payChannel };
+        InvokeJavaMethod(false, "DoPay", javaMethodParams, ref exceptionCaused);
     }
 
 	public void FBSharePhoto( string imageName )
 	{
 		bool exceptionCaused = false;
-		object[] parmas = { imageName };
-		InvokeJavaMethod(false, "callWGFBSharePhoto", parmas, ref exceptionCaused);
+		object[] javaMethodParams = { imageName };
+		InvokeJavaMethod(false, "callWGFBSharePhoto", javaMethodParams, ref exceptionCaused);
 	}
 
 	public void FBInviteFriends( string des )
 	{
         bool exceptionCaused = false;
-        object[] parmas = { des};
-		InvokeJavaMethod(false, "callWGFBInviteFriends", parmas, ref exceptionCaused);
+        object[] javaMethodParams = { des};
+		InvokeJavaMethod(false, "callWGFBInviteFriends", javaMethodParams, ref exceptionCaused);
 	}
 
     public void FBSendItemToFriend(string ItemID,string openId, string Titel,string Des)
@@ -124,15 +124,15 @@ public class SDKGoogleMsdk
         bool exceptionCaused = false;
         // Item id comes before open id here, while the manager's callers pass friend id before
         // item id.
-        object[] parmas = { ItemID,openId, Titel, Des };
-        InvokeJavaMethod(false, "callWGFBSendItemToFriend", parmas, ref exceptionCaused);
+        object[] javaMethodParams = { ItemID,openId, Titel, Des };
+        InvokeJavaMethod(false, "callWGFBSendItemToFriend", javaMethodParams, ref exceptionCaused);
 	}
 
 	public void FBAskItemForFriend( string ItemID,string openId, string Titel,string Des )
 	{
         bool exceptionCaused = false;
-        object[] parmas = {ItemID,openId, Titel, Des };
-        InvokeJavaMethod(false, "callWGFBAskItemForFriend", parmas, ref exceptionCaused);
+        object[] javaMethodParams = {ItemID,openId, Titel, Des };
+        InvokeJavaMethod(false, "callWGFBAskItemForFriend", javaMethodParams, ref exceptionCaused);
 	}
 
     public void WXGetUserInfo()
@@ -144,43 +144,43 @@ public class SDKGoogleMsdk
 	public void WXShareToFriend( string title, string description, string messageExt, string thumbMediaId, string openId )
 	{
         bool exceptionCaused = false;
-        object[] parmas = { title, description, messageExt, thumbMediaId, openId };
-        InvokeJavaMethod(false, "callWGSendToWXGameFriend", parmas, ref exceptionCaused);
+        object[] javaMethodParams = { title, description, messageExt, thumbMediaId, openId };
+        InvokeJavaMethod(false, "callWGSendToWXGameFriend", javaMethodParams, ref exceptionCaused);
 	}
 
     public void WXInviteFriends(string title, string desc, string ImageName)
     {
         bool exceptionCaused = false;
-        object[] parmas = { title, desc, ImageName};
-        InvokeJavaMethod(false, "callWGSendToWeixin", parmas, ref exceptionCaused);
+        object[] javaMethodParams = { title, desc, ImageName};
+        InvokeJavaMethod(false, "callWGSendToWeixin", javaMethodParams, ref exceptionCaused);
     }
 
 	public void WXSharePhotoToFriendsCenter( string ImageName )
 	{
 		Debug.Log ("WXSharePhotoToFriendsCenter");
 		bool exceptionCaused = false;
-		object[] parmas = { ImageName};
-		InvokeJavaMethod (false, "WGSendToWeixinWithPhoto_friends_center", parmas, ref exceptionCaused);
+		object[] javaMethodParams = { ImageName};
+		InvokeJavaMethod (false, "WGSendToWeixinWithPhoto_friends_center", javaMethodParams, ref exceptionCaused);
 	}
 
 	public void WXSharePhotoToSession( string ImageName )
 	{
 		bool exceptionCaused = false;
-		object[] parmas = {ImageName};
-		InvokeJavaMethod(false, "WGSendToWeixinWithPhoto_session", parmas, ref exceptionCaused);
+		object[] javaMethodParams = {ImageName};
+		InvokeJavaMethod(false, "WGSendToWeixinWithPhoto_session", javaMethodParams, ref exceptionCaused);
 	}
 
 	public void WXShareUrlToFriendsCenter( string ImageName,string Url ,string title ,string desc)
 	{
 		bool exceptionCaused = false;
-		object[] parmas = { ImageName,Url,title,desc};
-		InvokeJavaMethod(false, "WGSendToWeixinWithUrl_friends_center", parmas, ref exceptionCaused);     
+		object[] javaMethodParams = { ImageName,Url,title,desc};
+		InvokeJavaMethod(false, "WGSendToWeixinWithUrl_friends_center", javaMethodParams, ref exceptionCaused);     
 	}
 
 	public void WXShareUrlToSession( string ImageName,string Url ,string title ,string desc )
 	{
 		bool exceptionCaused = false;
-		object[] parmas = { ImageName, Url ,title ,desc};
-		InvokeJavaMethod(false, "callWGSendToWeixinWithUrl", parmas, ref exceptionCaused); 
+		object[] javaMethodParams = { ImageName, Url ,title ,desc};
+		InvokeJavaMethod(false, "callWGSendToWeixinWithUrl", javaMethodParams, ref exceptionCaused); 
 	}
 }
