@@ -119,19 +119,19 @@ public class SDKGoogleMsdk
 		InvokeJavaMethod(false, "callWGFBInviteFriends", javaMethodParams, ref exceptionCaused);
 	}
 
-    public void FBSendItemToFriend(string ItemID,string openId, string Titel,string Des)
+    public void FBSendItemToFriend(string ItemID,string openId, string Title,string Des)
 	{
         bool exceptionCaused = false;
         // Item id comes before open id here, while the manager's callers pass friend id before
         // item id.
-        object[] javaMethodParams = { ItemID,openId, Titel, Des };
+        object[] javaMethodParams = { ItemID,openId, Title, Des };
         InvokeJavaMethod(false, "callWGFBSendItemToFriend", javaMethodParams, ref exceptionCaused);
 	}
 
-	public void FBAskItemForFriend( string ItemID,string openId, string Titel,string Des )
+	public void FBAskItemForFriend( string ItemID,string openId, string Title,string Des )
 	{
         bool exceptionCaused = false;
-        object[] javaMethodParams = {ItemID,openId, Titel, Des };
+        object[] javaMethodParams = {ItemID,openId, Title, Des };
         InvokeJavaMethod(false, "callWGFBAskItemForFriend", javaMethodParams, ref exceptionCaused);
 	}
 
